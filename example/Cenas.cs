@@ -137,6 +137,12 @@ public static class Cenas
         return script;
     }
 
+    // O primeiro elemento do Manager desse tipo
+    public static T Elemento<T>() where T : OutputElementScript
+    {
+        return manager.elements.OfType<T>().First();
+    }
+
     static GameObject Objeto(string name, float x, float y, GameObject parent)
     {
         GameObject objeto = new GameObject(name);

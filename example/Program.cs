@@ -87,9 +87,9 @@ public static class Program
         Manager manager = Cenas.manager;
         AmbienteScript ambiente = Cenas.ambiente;
         InputScript input = Cenas.input;
-        Color ceu = manager.elements.OfType<CeuScript>().First().sprite.color;
-        SolScript sol = manager.elements.OfType<SolScript>().First();
-        RiverMovingScript rio = manager.elements.OfType<RiverMovingScript>().First();
+        Color ceu = Cenas.Elemento<CeuScript>().sprite.color;
+        SolScript sol = Cenas.Elemento<SolScript>();
+        RiverMovingScript rio = Cenas.Elemento<RiverMovingScript>();
         AudioSource musica = manager.audioManager.source;
         ParticleSystem[] particulas = new[] { input.vento_p, input.rio_p, input.sol_p }
             .Concat(input.arvores.Select(a => a.GetComponentInChildren<ParticleSystem>())).ToArray();
@@ -130,7 +130,7 @@ public static class Program
         return new Touch { phase = phase, position = new Vector2(x, y) };
     }
 
-    static float Valor(GameObject slider)
+    public static float Valor(GameObject slider)
     {
         return slider.GetComponent<Slider>().value;
     }

@@ -51,12 +51,12 @@ public class AmbienteTests
         manager.vento_intensity = manager.max_vento_intensity;
         Cena.Esperar(5f);
 
-        Assert.Equal(0.5f, Cena.Valor(ambiente.sol), 3);
-        Assert.Equal(0.2f, Cena.Valor(ambiente.rio), 3);
-        Assert.Equal(1.0f, Cena.Valor(ambiente.vento), 3);
+        Assert.Equal(0.5f, Program.Valor(ambiente.sol), 3);
+        Assert.Equal(0.2f, Program.Valor(ambiente.rio), 3);
+        Assert.Equal(1.0f, Program.Valor(ambiente.vento), 3);
         // Verao {1, 1, 0.5}: (1 - 0.5 / 1) / 3 + (1 - 0.8 / 1) / 3 + (1 - 0.5 / 0.5) / 3
         float proximidade = 0.7f / 3f;
-        Assert.Equal(proximidade, Cena.Valor(ambiente.estacao), 3);
+        Assert.Equal(proximidade, Program.Valor(ambiente.estacao), 3);
         // 50 quadros desde as taxas
         Assert.Equal(((int)(50 * proximidade)).ToString(), ambiente.hud_pontuacao.text);
     }

@@ -1,7 +1,4 @@
 using System.Globalization;
-using System.Linq;
-using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // O motor e estatico: um teste de cada vez
@@ -25,15 +22,5 @@ static class Cena
     {
         while (Cenas.manager.season_state != estacao)
             Esperar(Program.Passo);
-    }
-
-    public static T Elemento<T>() where T : OutputElementScript
-    {
-        return Cenas.manager.elements.OfType<T>().First();
-    }
-
-    public static float Valor(GameObject slider)
-    {
-        return slider.GetComponent<Slider>().value;
     }
 }

@@ -8,7 +8,7 @@ public class ElementosTests
     public void No_outono_cai_um_grupo_por_tick_com_particulas_e_na_primavera_nascem_tres()
     {
         Cena.Jogo();
-        ArvoreScript arvore = Cena.Elemento<ArvoreScript>();
+        ArvoreScript arvore = Cenas.Elemento<ArvoreScript>();
         ParticleSystem caindo = arvore.gameObject.GetComponentInChildren<ParticleSystem>();
         Cena.Ate(Manager.SEASON_STATES.OUTONO);
         int antes = Folhas(arvore);
@@ -27,7 +27,7 @@ public class ElementosTests
     public void Estacao_que_comeca_com_as_folhas_erradas_atrasa_o_crescimento()
     {
         Cena.Jogo();
-        ArvoreScript arvore = Cena.Elemento<ArvoreScript>();
+        ArvoreScript arvore = Cenas.Elemento<ArvoreScript>();
         // O outono pede as folhas cheias do verao
         Cena.Ate(Manager.SEASON_STATES.OUTONO);
         Assert.Equal(0f, arvore.growth_penalty);
@@ -44,9 +44,9 @@ public class ElementosTests
     public void Ceu_e_sol_vao_para_os_da_estacao_a_coroa_gira_e_o_rio_corre()
     {
         Cena.Jogo();
-        CeuScript ceu = Cena.Elemento<CeuScript>();
-        SolScript sol = Cena.Elemento<SolScript>();
-        RiverMovingScript rio = Cena.Elemento<RiverMovingScript>();
+        CeuScript ceu = Cenas.Elemento<CeuScript>();
+        SolScript sol = Cenas.Elemento<SolScript>();
+        RiverMovingScript rio = Cenas.Elemento<RiverMovingScript>();
         Transform coroa = sol.coroaSpriteObject.transform;
         float rotacao = coroa.eulerAngles.z;
         float offset = Offset(rio);
@@ -70,7 +70,7 @@ public class ElementosTests
     public void Grupo_de_folhas_some_quando_start_to_desapear()
     {
         Cena.Jogo();
-        GameObject folhas = Cena.Elemento<ArvoreScript>().leaves[0];
+        GameObject folhas = Cenas.Elemento<ArvoreScript>().leaves[0];
         folhas.GetComponent<LeavesGroupScript>().start_to_desapear = true;
         Cena.Esperar(Program.Passo);
         Assert.False(folhas.activeSelf);
