@@ -34,10 +34,17 @@ public class AmbienteTests
         {
             foreach ((float distancia, float conceito) in new[] { (0.05f, 1.0f), (0.15f, 0.5f), (0.7f, 0.1f) })
             {
-                Taxas(linha, distancia);
+                Taxas(linha, distancia, distancia, distancia);
                 Assert.Equal(conceito, funcoes[linha]());
             }
         }
+        // Um elemento perto, um no meio e um entre 0.2 e 0.6: (1 + 0.5 + 0.1) / 3 > 0.5
+        Taxas(0, 0.3f, 0.05f, 0.15f);
+        Assert.Equal(1.0f, ambiente.veraoFavoravel());
+        Taxas(0, 0.15f, 0.3f, 0.05f);
+        Assert.Equal(1.0f, ambiente.veraoFavoravel());
+        Taxas(0, 0.05f, 0.15f, 0.3f);
+        Assert.Equal(1.0f, ambiente.veraoFavoravel());
     }
 
     [Fact]
@@ -61,14 +68,14 @@ public class AmbienteTests
         Assert.Equal(((int)(50 * proximidade)).ToString(), ambiente.hud_pontuacao.text);
     }
 
-    // Cada taxa a essa distancia da linha da estacao em estacoes_base, dentro de 0..1
-    static void Taxas(int linha, float distancia)
+    // Cada taxa a sua distancia da linha da estacao em estacoes_base, dentro de 0..1
+    static void Taxas(int linha, float sol, float rio, float vento)
     {
         Manager manager = Cenas.manager;
         float[,] bases = Cenas.ambiente.estacoes_base;
-        manager.sol_intensity = Taxa(bases[linha, 0], distancia) * manager.max_sol_intensity;
-        manager.rio_intensity = Taxa(bases[linha, 1], distancia) * manager.max_rio_intensity;
-        manager.vento_intensity = Taxa(bases[linha, 2], distancia) * manager.max_vento_intensity;
+        manager.sol_intensity = Taxa(bases[linha, 0], sol) * manager.max_sol_intensity;
+        manager.rio_intensity = Taxa(bases[linha, 1], rio) * manager.max_rio_intensity;
+        manager.vento_intensity = Taxa(bases[linha, 2], vento) * manager.max_vento_intensity;
     }
 
     static float Taxa(float valor, float distancia)

@@ -63,7 +63,7 @@ public class AmbienteScript : MonoBehaviour
      */
     float qualidadeAmbiente(int ambiente)
     {
-        float EPS_1 = 0.1f, EPS_2 = 0.2f, EPS_3 = 0.6f;
+        float EPS_1 = 0.1f, EPS_2 = 0.2f;
         float conceito_final = 0f;
 
         // Condicao para o elemento Sol
@@ -76,7 +76,7 @@ public class AmbienteScript : MonoBehaviour
         {
             conceito_final += conceitos[1];
         }
-        else if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[ambiente, 0]) > EPS_3 )
+        else if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[ambiente, 0]) > EPS_2 )
         {
             conceito_final += conceitos[0];
         }
@@ -91,7 +91,7 @@ public class AmbienteScript : MonoBehaviour
         {
             conceito_final += conceitos[1];
         }
-        else if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[ambiente, 1]) > EPS_3)
+        else if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[ambiente, 1]) > EPS_2)
         {
             conceito_final += conceitos[0];
         }
@@ -106,7 +106,7 @@ public class AmbienteScript : MonoBehaviour
         {
             conceito_final += conceitos[1];
         }
-        else if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[ambiente, 2]) > EPS_3)
+        else if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[ambiente, 2]) > EPS_2)
         {
             conceito_final += conceitos[0];
         }
