@@ -39,12 +39,11 @@ public class AmbienteTests
             }
         }
         // Um elemento perto, um no meio e um entre 0.2 e 0.6: (1 + 0.5 + 0.1) / 3 > 0.5
-        Taxas(0, 0.3f, 0.05f, 0.15f);
-        Assert.Equal(1.0f, ambiente.veraoFavoravel());
-        Taxas(0, 0.15f, 0.3f, 0.05f);
-        Assert.Equal(1.0f, ambiente.veraoFavoravel());
-        Taxas(0, 0.05f, 0.15f, 0.3f);
-        Assert.Equal(1.0f, ambiente.veraoFavoravel());
+        foreach ((float sol, float rio, float vento) in new[] { (0.3f, 0.05f, 0.15f), (0.15f, 0.3f, 0.05f), (0.05f, 0.15f, 0.3f) })
+        {
+            Taxas(0, sol, rio, vento);
+            Assert.Equal(1.0f, ambiente.veraoFavoravel());
+        }
     }
 
     [Fact]
