@@ -29,25 +29,25 @@ public class ArvoreScript : OutputElementScript {
             case Manager.SEASON_STATES.PRIMAVERA:
                 leaf_actual_state = LEAF_STATE.NONE;
                 foreach (GameObject l in leaves) {
-                    l.gameObject.SetActive(false);
+                    l.SetActive(false);
                 }
                 break;
             case Manager.SEASON_STATES.VERAO:
                 leaf_actual_state = LEAF_STATE.FULL;
                 foreach (GameObject l in leaves) {
-                    l.gameObject.SetActive(true);
+                    l.SetActive(true);
                 }
                 break;
             case Manager.SEASON_STATES.OUTONO:
                 leaf_actual_state = LEAF_STATE.FULL;
                 foreach (GameObject l in leaves) {
-                    l.gameObject.SetActive(true);
+                    l.SetActive(true);
                 }
                 break;
             case Manager.SEASON_STATES.INVERNO:
                 leaf_actual_state = LEAF_STATE.NONE;
                 foreach (GameObject l in leaves) {
-                    l.gameObject.SetActive(false);
+                    l.SetActive(false);
                 }
                 break;
         }
@@ -80,13 +80,11 @@ public class ArvoreScript : OutputElementScript {
 
     void fallingLeaves(int actual_barra) {
         //Se as folhas estao caindo, desativa as folhas
-        int cont_b = 0 ;
-
-        cont_b = 1;
+        int cont_b = 1;
 
         for (int i = 0; cont_b > 0 && i < leaves.Length; ++i) {
             if (leaves[i].activeSelf) {
-                leaves[i].gameObject.SetActive(false);
+                leaves[i].SetActive(false);
                 cont_b--;
             }
         }
@@ -102,13 +100,11 @@ public class ArvoreScript : OutputElementScript {
     }
 
     void growingLeaves(int actual_barra) {
-        int cont_b = 0;
-
-        cont_b = 3;
+        int cont_b = 3;
 
         for (int i = 0; cont_b > 0 && i < leaves.Length; ++i) {
             if (!leaves[i].activeSelf) {
-                leaves[i].gameObject.SetActive(true);
+                leaves[i].SetActive(true);
                 cont_b--;
             }
         }
