@@ -61,52 +61,52 @@ public class AmbienteScript : MonoBehaviour
      * Para cada elemento da estacao, checar o quao favoravel no ambiente o elemento eh
      * e retornar um valor de acordo
      */
-    float qualidadeAmbiente(int ambiente)
+    float qualidadeAmbiente(int indice_estacao)
     {
         float EPS_1 = 0.1f, EPS_2 = 0.2f;
         float conceito_final = 0f;
 
         // Condicao para o elemento Sol
         
-        if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[ambiente, 0]) <  EPS_1 )
+        if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[indice_estacao, 0]) <  EPS_1 )
         {
             conceito_final += conceitos[2];
         }
-        else if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[ambiente, 0]) <= EPS_2 )
+        else if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[indice_estacao, 0]) <= EPS_2 )
         {
             conceito_final += conceitos[1];
         }
-        else if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[ambiente, 0]) > EPS_2 )
+        else if( Mathf.Abs(manager.rate_sol_intensity - estacoes_base[indice_estacao, 0]) > EPS_2 )
         {
             conceito_final += conceitos[0];
         }
 
 
         // Condicao para o elemento Rio 
-        if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[ambiente, 1]) < EPS_1)
+        if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[indice_estacao, 1]) < EPS_1)
         {
             conceito_final += conceitos[2];
         }
-        else if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[ambiente, 1]) <= EPS_2)
+        else if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[indice_estacao, 1]) <= EPS_2)
         {
             conceito_final += conceitos[1];
         }
-        else if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[ambiente, 1]) > EPS_2)
+        else if (Mathf.Abs(manager.rate_rio_intensity - estacoes_base[indice_estacao, 1]) > EPS_2)
         {
             conceito_final += conceitos[0];
         }
 
 
         // Condicao para o elemento Vento 
-        if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[ambiente, 2]) < EPS_1)
+        if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[indice_estacao, 2]) < EPS_1)
         {
             conceito_final += conceitos[2];
         }
-        else if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[ambiente, 2]) <= EPS_2)
+        else if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[indice_estacao, 2]) <= EPS_2)
         {
             conceito_final += conceitos[1];
         }
-        else if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[ambiente, 2]) > EPS_2)
+        else if (Mathf.Abs(manager.rate_vento_intensity - estacoes_base[indice_estacao, 2]) > EPS_2)
         {
             conceito_final += conceitos[0];
         }
@@ -145,17 +145,17 @@ public class AmbienteScript : MonoBehaviour
 
         float conceito_final = 0f;
 
-        int ambiente = manager.seasonToInt[manager.season_state];
+        int indice_estacao = manager.seasonToInt[manager.season_state];
 
-        float sol_s = estacoes_base[ambiente, 0] > 0.5f ? estacoes_base[ambiente, 0] : 1.0f - estacoes_base[ambiente, 0];
-        float rio_s = estacoes_base[ambiente, 1] > 0.5f ? estacoes_base[ambiente, 1] : 1.0f - estacoes_base[ambiente, 1];
-        float vento_s = estacoes_base[ambiente, 2] > 0.5f ? estacoes_base[ambiente, 2] : 1.0f - estacoes_base[ambiente, 2];
+        float sol_s = estacoes_base[indice_estacao, 0] > 0.5f ? estacoes_base[indice_estacao, 0] : 1.0f - estacoes_base[indice_estacao, 0];
+        float rio_s = estacoes_base[indice_estacao, 1] > 0.5f ? estacoes_base[indice_estacao, 1] : 1.0f - estacoes_base[indice_estacao, 1];
+        float vento_s = estacoes_base[indice_estacao, 2] > 0.5f ? estacoes_base[indice_estacao, 2] : 1.0f - estacoes_base[indice_estacao, 2];
 
-        conceito_final += (1.0f - Mathf.Abs(manager.rate_sol_intensity - estacoes_base[ambiente, 0]) / sol_s) / 3.0f;
-        conceito_final += (1.0f - Mathf.Abs(manager.rate_rio_intensity - estacoes_base[ambiente, 1]) / rio_s) / 3.0f;
-        conceito_final += (1.0f - Mathf.Abs(manager.rate_vento_intensity - estacoes_base[ambiente, 2]) / vento_s) / 3.0f;
+        conceito_final += (1.0f - Mathf.Abs(manager.rate_sol_intensity - estacoes_base[indice_estacao, 0]) / sol_s) / 3.0f;
+        conceito_final += (1.0f - Mathf.Abs(manager.rate_rio_intensity - estacoes_base[indice_estacao, 1]) / rio_s) / 3.0f;
+        conceito_final += (1.0f - Mathf.Abs(manager.rate_vento_intensity - estacoes_base[indice_estacao, 2]) / vento_s) / 3.0f;
 
-        estacao.transform.GetComponent<Slider>().maxValue = 1;
+        estacao.transform.GetComponent<Slider>().maxValue = vmax;
         estacao.transform.GetComponent<Slider>().value = conceito_final ;
 
         manager.pontuacao += conceito_final;
