@@ -129,8 +129,8 @@ public class ArvoreScript : OutputElementScript {
         }
     }
 
-    public override void startNewStation(Manager.SEASON_STATES newState) {
-        base.startNewStation(newState);
+    public override void startNewSeason(Manager.SEASON_STATES newState) {
+        base.startNewSeason(newState);
 
         if (ambiente.manager.season_state == Manager.SEASON_STATES.VERAO && leaf_actual_state != LEAF_STATE.FULL ||
                 ambiente.manager.season_state == Manager.SEASON_STATES.OUTONO && leaf_actual_state != LEAF_STATE.FULL ||

@@ -46,9 +46,9 @@ public class CeuScript : OutputElementScript
             );
     }
 
-    public override void startNewStation(Manager.SEASON_STATES newState)
+    public override void startNewSeason(Manager.SEASON_STATES newState)
     {
-        base.startNewStation(newState);
+        base.startNewSeason(newState);
 
         switch (manager.season_state)
         {

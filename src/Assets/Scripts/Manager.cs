@@ -132,7 +132,7 @@ public class Manager : MonoBehaviour
     {
         foreach (OutputElementScript oe in elements)
         {
-            oe.startNewStation(season_state);
+            oe.startNewSeason(season_state);
         }
     }
 }

@@ -54,7 +54,7 @@ public class OutputElementScript : MonoBehaviour
         }
     }
 
-    public virtual void startNewStation(Manager.SEASON_STATES newState)
+    public virtual void startNewSeason(Manager.SEASON_STATES newState)
     {
         actual_growth = 0f;
     }

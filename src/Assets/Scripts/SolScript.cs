@@ -56,8 +56,8 @@ public class SolScript : OutputElementScript {
         coroaSpriteObject.transform.Rotate(Vector3.forward, actualRotation * Time.deltaTime);
     }
 
-    public override void startNewStation(Manager.SEASON_STATES newState) {
-        base.startNewStation(newState);
+    public override void startNewSeason(Manager.SEASON_STATES newState) {
+        base.startNewSeason(newState);
 
 
         // Muda o estado da proxima escala e a proxima rotacao
