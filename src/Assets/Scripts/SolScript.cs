@@ -47,8 +47,7 @@ public class SolScript : OutputElementScript {
         actual_growth = growth_vel * max_growth;
 
         //Muda a escala erro-baseado
-        Vector3 actual_vec = transform.localScale;
-        transform.localScale = Vector3.MoveTowards(actual_vec, endScale, actual_growth * Time.deltaTime);
+        transform.localScale = Vector3.MoveTowards(transform.localScale, endScale, actual_growth * Time.deltaTime);
 
         //Muda a rotacao
         actual_growth = growth_vel * maxRotationAccel;
