@@ -17,8 +17,8 @@ public class VentoAnimSkyScript : MonoBehaviour
 
         Rect limite = parent.GetComponent<SpriteRenderer>().sprite.rect;
 
-        float alt = Random.Range(limite.x, limite.width);
-        float comp = Random.Range(limite.y, limite.height/2);
+        float comp = Random.Range(limite.x, limite.width);
+        float alt = Random.Range(limite.y, limite.height/2);
 
     }
 }
